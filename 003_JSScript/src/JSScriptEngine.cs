@@ -71,7 +71,7 @@ namespace JSScript
 
         public void SetScriptEnvVariable(string name, string value)
         {
-            throw new NotImplementedException();
+            Environment.SetEnvironmentVariable(name, value);
         }
 
         public void ChangeCode(string code)
