@@ -37,7 +37,7 @@ namespace SharpJSScriptControl
 
         /// <summary>
         /// Every edit copies the editor text into Code, so a binding on Code follows typing.
-        /// Writing Code does not feed back into the editor, because OnCodeChanged is empty.
+        /// A Code written from outside reaches the editor through OnCodeChanged.
         /// </summary>
         private void TextEditor_TextChanged(object sender, EventArgs e)
         {
@@ -72,6 +72,12 @@ namespace SharpJSScriptControl
 
         private static void OnCodeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            var control = (SharpJSScriptControl)d;
+            // Typing has already put this value into the editor; only an outside write differs.
+            if (control.TextEditor.Text != (string)e.NewValue)
+            {
+                control.TextEditor.Text = (string)e.NewValue;
+            }
         }
     }
 }
