@@ -11,7 +11,7 @@ using TextEditLib;
 namespace SharpJSScriptControl
 {
     /// <summary>
-    /// Interaction logic for JSScriptControl.xaml
+    /// Interaction logic for SharpJSScriptControl.xaml
     /// </summary>
     public partial class SharpJSScriptControl : UserControl
     {
